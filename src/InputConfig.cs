@@ -402,7 +402,7 @@ public class InputConfig {
         {
             TorvovanLogger.Log(string.Format("准备要修改的文件名为{0},键值为{1},key:{2},map:{3}", fileName, paramName, new_KEYBOARD_KeyMap.key, new_KEYBOARD_KeyMap.map));
             // Player two's layout is only ever derived from player one's, never written directly.
-            if (fileName.Equals("keymap_1"))
+            if (paramName.Equals("keymap_1"))
             {
                 TorvovanLogger.Warning("参数异常,2p配置不允许直接写入");
                 return;

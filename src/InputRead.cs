@@ -64,6 +64,11 @@ public class InputRead : MonoBehaviour
         KeeperInput.onInputKey(keyJson, deviceJson);
     }
 
+    private void Start()
+    {
+        GetKeyMap();
+    }
+
     private void Update() 
 	{
         KeyInputRead();
@@ -229,7 +234,7 @@ public class InputRead : MonoBehaviour
 		"F",
 		"G",
 		"H",
-		" P",
+		"P",
 		"S",
 		"u",
 		"d",

@@ -1,5 +1,129 @@
 using System;                               //inputs
+using System.Collections.Generic;
 using UnityEngine;
+
+/// <summary>
+/// The state of every key of both players and of the input devices, filled by KeeperInput.
+/// Slot a of keyStates1p and keyStates2p is the key whose map is KeyBoard.keyMap[a].
+/// </summary>
+public class KeyState
+{
+    public static Key[] keyStates1p = NewKeys();
+
+    public static Key[] keyStates2p = NewKeys();
+
+    public static Key keyStates1p_lightgunReload = new Key(16);
+
+    public static Key keyStates2p_lightgunReload = new Key(16);
+
+    public static List<InputDevice_JOYPAD> InputDeviceList_JOYPAD = new List<InputDevice_JOYPAD>();
+
+    public static List<InputDevice_JOYPAD> InputDeviceList_Lightgun = new List<InputDevice_JOYPAD>();
+
+    public static List<InputDevice_KEYBOARD> InputDeviceList_KEYBOARD = new List<InputDevice_KEYBOARD>();
+
+    public static InputDevice_JOYPAD newInputJoypad;
+
+    public static bool isJoypadChange = false;
+
+    public static bool isJoypadPlug = false;
+
+    public static bool LightGunPulg = false;
+
+    public static InputDevirsClass OnConsolingInputDevice;
+
+    public static InputDevirsClass LastConsolingInputDevice;
+
+    public static InputKeyClass OnConsoling_inputKey;
+
+    public static InputKeyClass Last_inputKey;
+
+    public static OnConsoling_JOYPAD OnConsoling_JOYPAD = new OnConsoling_JOYPAD();
+
+    public static OnConsoling_JOYPAD LastOnConsol_JOYPAD = new OnConsoling_JOYPAD();
+
+    /// <summary>
+    /// A new empty record each time, so that filling the current record after a reset never
+    /// fills this one.
+    /// </summary>
+    public static OnConsoling_JOYPAD OnConsoling_JOYPAD_NUll
+    {
+        get { return new OnConsoling_JOYPAD(); }
+    }
+
+    public static int OnConsoling_KEYBOARD = -1;
+
+    public static int OnConsoling_KEYBOARD_Key = -1;
+
+    public static int OnConsolingInputDevice_KEYBOARD_KeyPort = -1;
+
+    public static string OnConsoling_KEYBOARD_Map = "";
+
+    /// <summary>
+    /// The long-press countdown in seconds; longPressTime_temp restarts from longPressTime on
+    /// every release.
+    /// </summary>
+    public static float longPressTime = 3;
+
+    public static float longPressTime_temp = 3;
+
+    private static Key[] NewKeys()
+    {
+        Key[] keys = new Key[KeyBoard.keyMap.Length];
+        for (int i = 0; i < keys.Length; i++)
+        {
+            keys[i] = new Key(i);
+        }
+        return keys;
+    }
+
+    /// <summary>
+    /// True while the slot is held by either player.
+    /// </summary>
+    public static bool GetKey(int slot)
+    {
+        return keyStates1p[slot].isPress || keyStates2p[slot].isPress;
+    }
+
+    public static void ClearState()
+    {
+        for (int i = 0; i < keyStates1p.Length; i++)
+        {
+            keyStates1p[i].SetKeyState(false);
+            keyStates2p[i].SetKeyState(false);
+        }
+        keyStates1p_lightgunReload.SetKeyState(false);
+        keyStates2p_lightgunReload.SetKeyState(false);
+    }
+}
+
+/// <summary>
+/// One key: whether it is held, and by which device.
+/// </summary>
+public class Key
+{
+    public int index;
+
+    public bool isPress;
+
+    public InputDevirsClass device;
+
+    public Key(int index)
+    {
+        this.index = index;
+    }
+
+    public void SetKeyState(bool isPress, InputDevirsClass device)
+    {
+        this.isPress = isPress;
+        this.device = device;
+    }
+
+    public void SetKeyState(bool isPress)
+    {
+        SetKeyState(isPress, null);
+    }
+}
 
 public class KeyBoard
 {

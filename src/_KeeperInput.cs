@@ -518,9 +518,9 @@ public class InputDeviceCheck {
     /// <summary>
     /// 设备类型
     /// </summary>
-    public string type { get; set; } 
+    public string type { get; set; } = "";
     /// <summary>
     /// 特别设备
     /// </summary>
-    public string special { get; set; }
+    public string special { get; set; } = "";
 }
