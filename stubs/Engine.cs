@@ -194,6 +194,8 @@ namespace UnityEngine
 
         public static void Frame()
         {
+            frameCount++;
+            time += 1f / 60;
             Input.NextFrame();
             foreach (MonoBehaviour behaviour in MonoBehaviour.enabled.ToArray())
             {
@@ -207,8 +209,6 @@ namespace UnityEngine
             Each(behaviour => behaviour.RunCoroutines(false));
             Each(behaviour => behaviour.Call("OnGUI"));
             Each(behaviour => behaviour.RunCoroutines(true));
-            frameCount++;
-            time += 1f / 60;
         }
 
         private static void Each(Action<MonoBehaviour> step)
