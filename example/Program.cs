@@ -81,15 +81,19 @@ public static class Program
             case "plug":
             case "unplug":
                 InputDevirsClass device = JsonMapper.ToObject<InputDevirsClass>(rest);
-                if (device.special == "LIGHTGUN" && words[0] == "plug")
+                bool plug = words[0] == "plug";
+                if (device.special == "LIGHTGUN")
                 {
-                    LightgunDevice.Connect(device.vendor, device.product);
+                    if (plug)
+                    {
+                        LightgunDevice.Connect(device.vendor, device.product);
+                    }
+                    else
+                    {
+                        LightgunDevice.Disconnect(device.vendor, device.product);
+                    }
                 }
-                else if (device.special == "LIGHTGUN")
-                {
-                    LightgunDevice.Disconnect(device.vendor, device.product);
-                }
-                KeeperInput.Action_OnHotPlugInputDevice(words[0] == "plug", rest);
+                KeeperInput.Action_OnHotPlugInputDevice(plug, rest);
                 break;
             case "key":
                 int keyEnd = rest.IndexOf('}') + 1;

@@ -97,7 +97,7 @@ namespace UnityEngine
     /// </summary>
     public class MonoBehaviour : Component
     {
-        internal static readonly List<MonoBehaviour> enabled = new List<MonoBehaviour>();
+        internal static readonly List<MonoBehaviour> running = new List<MonoBehaviour>();
 
         private readonly List<Routine> routines = new List<Routine>();
         private bool awoken;
@@ -125,13 +125,13 @@ namespace UnityEngine
                 awoken = true;
                 Call("Awake");
             }
-            enabled.Add(this);
+            running.Add(this);
             Call("OnEnable");
         }
 
         internal void Disable()
         {
-            enabled.Remove(this);
+            running.Remove(this);
             routines.Clear();
             Call("OnDisable");
         }
@@ -197,7 +197,7 @@ namespace UnityEngine
             frameCount++;
             time += 1f / 60;
             Input.NextFrame();
-            foreach (MonoBehaviour behaviour in MonoBehaviour.enabled.ToArray())
+            foreach (MonoBehaviour behaviour in MonoBehaviour.running.ToArray())
             {
                 behaviour.StartOnce();
             }
@@ -213,9 +213,9 @@ namespace UnityEngine
 
         private static void Each(Action<MonoBehaviour> step)
         {
-            foreach (MonoBehaviour behaviour in MonoBehaviour.enabled.ToArray())
+            foreach (MonoBehaviour behaviour in MonoBehaviour.running.ToArray())
             {
-                if (MonoBehaviour.enabled.Contains(behaviour))
+                if (MonoBehaviour.running.Contains(behaviour))
                 {
                     step(behaviour);
                 }
