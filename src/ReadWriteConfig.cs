@@ -88,8 +88,7 @@ public class ReadWriteConfig
             }
             else if (create)
             {
-                files[path] = new JsonData();
-                files[path].SetJsonType(JsonType.Object);
+                files[path] = NewObject();
             }
             else
             {
@@ -105,11 +104,17 @@ public class ReadWriteConfig
                 {
                     return null;
                 }
-                node[section] = new JsonData();
-                node[section].SetJsonType(JsonType.Object);
+                node[section] = NewObject();
             }
             node = node[section];
         }
+        return node;
+    }
+
+    private static JsonData NewObject()
+    {
+        JsonData node = new JsonData();
+        node.SetJsonType(JsonType.Object);
         return node;
     }
 }
