@@ -113,9 +113,9 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            Routine started = new Routine { body = routine };
-            routines.Add(started);
-            Step(started);
+            Routine added = new Routine { body = routine };
+            routines.Add(added);
+            Step(added);
         }
 
         internal void Enable()
@@ -197,10 +197,7 @@ namespace UnityEngine
             frameCount++;
             time += 1f / 60;
             Input.NextFrame();
-            foreach (MonoBehaviour behaviour in MonoBehaviour.running.ToArray())
-            {
-                behaviour.StartOnce();
-            }
+            Each(behaviour => behaviour.StartOnce());
             Each(behaviour =>
             {
                 behaviour.StartOnce();
