@@ -18,7 +18,14 @@ public static class Program
         string line;
         while (!quit && (line = Console.ReadLine()) != null)
         {
-            Apply(line.Trim());
+            try
+            {
+                Apply(line.Trim());
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("cannot read: " + line.Trim() + " (" + e.Message + ")");
+            }
         }
     }
 
@@ -80,8 +87,9 @@ public static class Program
         {
             case "plug":
             case "unplug":
-                InputDevirsClass device = JsonMapper.ToObject<InputDevirsClass>(rest);
                 bool plug = words[0] == "plug";
+                KeeperInput.Action_OnHotPlugInputDevice(plug, rest);
+                InputDevirsClass device = JsonMapper.ToObject<InputDevirsClass>(rest);
                 if (device.special == "LIGHTGUN")
                 {
                     if (plug)
@@ -93,7 +101,6 @@ public static class Program
                         LightgunDevice.Disconnect(device.vendor, device.product);
                     }
                 }
-                KeeperInput.Action_OnHotPlugInputDevice(plug, rest);
                 break;
             case "key":
                 int keyEnd = rest.IndexOf('}') + 1;
