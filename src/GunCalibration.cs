@@ -147,7 +147,7 @@ public class GunCalibration : MonoBehaviour
         strTarget = Language.GetText(strTarget);
         strTime = Language.GetText(strTime);
         strTimeout = Language.GetText(strTimeout);
-        strTimeout = Language.GetText(strTimeout);
+        strCrosshairSettingError = Language.GetText(strCrosshairSettingError);
         strCrosshairSettingFinish = Language.GetText(strCrosshairSettingFinish);
     }
 

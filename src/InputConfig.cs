@@ -275,16 +275,18 @@ public class InputConfig {
 
         string absRange_str = ReadWriteConfig.ReadConfig("INPUT_JOYPAD", "default", "", "absRange");
         TorvovanLogger.Log("absRange_str:" + absRange_str);
-        // Unlike abs360Range, absRange is parsed without an "error" check.
-        JsonData absRange_jd = JsonMapper.ToObject(absRange_str);
-        if (absRange_jd.ContainsKey("min"))
-        { temp_Class_KeyMap_JOYPAD_absRange_abs.min = (int)absRange_jd["min"]; }
-        if (absRange_jd.ContainsKey("max"))
-        { temp_Class_KeyMap_JOYPAD_absRange_abs.max = (int)absRange_jd["max"]; }
-        if (absRange_jd.ContainsKey("left"))
-        { temp_Class_KeyMap_JOYPAD_absRange_abs.left = (int)absRange_jd["left"]; }
-        if (absRange_jd.ContainsKey("right"))
-        { temp_Class_KeyMap_JOYPAD_absRange_abs.right = (int)absRange_jd["right"]; }
+        if (!absRange_str.Equals("error"))
+        {
+            JsonData absRange_jd = JsonMapper.ToObject(absRange_str);
+            if (absRange_jd.ContainsKey("min"))
+            { temp_Class_KeyMap_JOYPAD_absRange_abs.min = (int)absRange_jd["min"]; }
+            if (absRange_jd.ContainsKey("max"))
+            { temp_Class_KeyMap_JOYPAD_absRange_abs.max = (int)absRange_jd["max"]; }
+            if (absRange_jd.ContainsKey("left"))
+            { temp_Class_KeyMap_JOYPAD_absRange_abs.left = (int)absRange_jd["left"]; }
+            if (absRange_jd.ContainsKey("right"))
+            { temp_Class_KeyMap_JOYPAD_absRange_abs.right = (int)absRange_jd["right"]; }
+        }
 
 
 

@@ -393,6 +393,7 @@ public class LanguageString
     public String strTarget { get; set; } = "Target";
     public String strCrosshairSettingFinish { get; set; } = "Crosshair Setting Saving";
     public string strTimeout { get; set; } = "Timeout";
+    public string strCrosshairSettingError { get; set; } = "Crosshair Setting Error";
     /// <summary>
     /// SW1 names a switch on the light gun; this text has to keep that name unchanged in every
     /// language so the user can find the switch.

@@ -13,7 +13,7 @@ public class LanguageAndToolsTests
         using Harness world = new Harness();
         Language.state = Language.State.cn;
         Assert.Equal("时间", Language.GetText("Time"));
-        Assert.Equal("Crosshair Setting Error", Language.GetText("Crosshair Setting Error"));
+        Assert.Equal("光枪校准异常,请重试或选择新设备", Language.GetText("Crosshair Setting Error"));
         Assert.Equal("Crosshair", Language.GetText("Crosshair"));
         Language.state = Language.State.kor;
         Assert.Equal("Time", Language.GetText("Time"));
