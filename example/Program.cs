@@ -89,7 +89,7 @@ public static class Program
             case "unplug":
                 bool plug = words[0] == "plug";
                 KeeperInput.Action_OnHotPlugInputDevice(plug, rest);
-                InputDevirsClass device = JsonMapper.ToObject<InputDevirsClass>(rest);
+                InputDeviceClass device = JsonMapper.ToObject<InputDeviceClass>(rest);
                 if (device.special == "LIGHTGUN")
                 {
                     if (plug)

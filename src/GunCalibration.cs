@@ -37,7 +37,7 @@ public class GunCalibration : MonoBehaviour
     private string strCrosshairSettingError= "Crosshair Setting Error";// 光枪校准异常,请重试或选择新设备
 
     private bool allow_crosshair = false;
-    InputDevirsClass CalibrationDevice=null;
+    InputDeviceClass CalibrationDevice=null;
     void Awake()
     {
         Instance = this;
@@ -164,7 +164,7 @@ public class GunCalibration : MonoBehaviour
     ///     计数显示
     /// </summary>
     /// <param name="dev"></param>
-    public void StartGunCalibration(InputDevirsClass dev)
+    public void StartGunCalibration(InputDeviceClass dev)
     {
         // Only devices whose special tag is exactly "LIGHTGUN" may be calibrated; anything else is
         // logged and ignored.
@@ -200,7 +200,7 @@ public class GunCalibration : MonoBehaviour
     /// </summary>
     /// <param name="dev"></param>
     /// <returns></returns>
-    IEnumerator GunCalibrationRun(InputDevirsClass dev)
+    IEnumerator GunCalibrationRun(InputDeviceClass dev)
     {
         int vendor = dev.vendor;
         int product = dev.product;

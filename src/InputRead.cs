@@ -15,23 +15,23 @@ public class InputRead : MonoBehaviour
 		inputKey.state = "PRESS";
 		inputKey.map = keyMap[index];
 		string keyJson = JsonMapper.ToJson(inputKey);
-        InputDevirsClass inputDevirsClass = new InputDevirsClass();
-		inputDevirsClass.special = "LIGHTGUN";
-		inputDevirsClass.index = 2;
-		inputDevirsClass.vendor = 1155;
-		inputDevirsClass.port = port;
+        InputDeviceClass inputDeviceClass = new InputDeviceClass();
+		inputDeviceClass.special = "LIGHTGUN";
+		inputDeviceClass.index = 2;
+		inputDeviceClass.vendor = 1155;
+		inputDeviceClass.port = port;
 		// Product id is the only field that differs between ports: 22352 for port 0, 22353 for
 		// every other port.
 		if (port == 0)
 		{
-			inputDevirsClass.product = 22352;
+			inputDeviceClass.product = 22352;
 		}
 		else
 		{
-			inputDevirsClass.product = 22353;
+			inputDeviceClass.product = 22353;
 		}
 		
-		string deviceJson = JsonMapper.ToJson(inputDevirsClass);
+		string deviceJson = JsonMapper.ToJson(inputDeviceClass);
         KeeperInput.onInputKey(keyJson, deviceJson);
     }
 
@@ -46,21 +46,21 @@ public class InputRead : MonoBehaviour
 		inputKey.state = "RELEASE";
 		inputKey.map = keyMap[index];
 		string keyJson = JsonMapper.ToJson(inputKey);
-        InputDevirsClass inputDevirsClass = new InputDevirsClass();
-		inputDevirsClass.special = "LIGHTGUN";
-		inputDevirsClass.index = 2;
-		inputDevirsClass.vendor = 1155;
-		inputDevirsClass.port = port;
+        InputDeviceClass inputDeviceClass = new InputDeviceClass();
+		inputDeviceClass.special = "LIGHTGUN";
+		inputDeviceClass.index = 2;
+		inputDeviceClass.vendor = 1155;
+		inputDeviceClass.port = port;
 		if (port == 0)
 		{
-			inputDevirsClass.product = 22352;
+			inputDeviceClass.product = 22352;
 		}
 		else
 		{
-			inputDevirsClass.product = 22353;
+			inputDeviceClass.product = 22353;
 		}
 		
-		string deviceJson = JsonMapper.ToJson(inputDevirsClass);
+		string deviceJson = JsonMapper.ToJson(inputDeviceClass);
         KeeperInput.onInputKey(keyJson, deviceJson);
     }
 

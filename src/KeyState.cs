@@ -30,9 +30,9 @@ public class KeyState
 
     public static bool LightGunPulg = false;
 
-    public static InputDevirsClass OnConsolingInputDevice;
+    public static InputDeviceClass OnConsolingInputDevice;
 
-    public static InputDevirsClass LastConsolingInputDevice;
+    public static InputDeviceClass LastConsolingInputDevice;
 
     public static InputKeyClass OnConsoling_inputKey;
 
@@ -106,14 +106,14 @@ public class Key
 
     public bool isPress;
 
-    public InputDevirsClass device;
+    public InputDeviceClass device;
 
     public Key(int index)
     {
         this.index = index;
     }
 
-    public void SetKeyState(bool isPress, InputDevirsClass device)
+    public void SetKeyState(bool isPress, InputDeviceClass device)
     {
         this.isPress = isPress;
         this.device = device;

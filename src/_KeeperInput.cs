@@ -39,11 +39,11 @@ public class KeeperInput : MonoBehaviour
         if (!string.IsNullOrEmpty(inputKey))
         {
             InputKeyClass inputkeyclass;
-            InputDevirsClass inputdeviceclass;
+            InputDeviceClass inputdeviceclass;
             try
             {
                 inputkeyclass = JsonMapper.ToObject<InputKeyClass>(inputKey);
-                inputdeviceclass = JsonMapper.ToObject<InputDevirsClass>(inputDevice);
+                inputdeviceclass = JsonMapper.ToObject<InputDeviceClass>(inputDevice);
                 InputProcess(inputkeyclass, inputdeviceclass);
                 return;
             }
@@ -54,7 +54,7 @@ public class KeeperInput : MonoBehaviour
 
 
 
-    private static void InputProcess(InputKeyClass inputKey, InputDevirsClass inputDevice)
+    private static void InputProcess(InputKeyClass inputKey, InputDeviceClass inputDevice)
     {
         // The previous device and key are saved before the new ones overwrite them, so the Last
         // values always hold the event just before this one, even when the event is dropped

@@ -20,7 +20,7 @@ public class InputKeyClass
 /// Serialized as the device JSON; the type default "KEYBOARD" is sent unless overwritten, while
 /// BuildNewKey sets special to "LIGHTGUN".
 /// </summary>
-public class InputDevirsClass
+public class InputDeviceClass
 {
     public int index { get; set; }
 

@@ -55,7 +55,7 @@ public class GunCalibrationTests
     {
         using Harness world = new Harness(withScene: true);
         Panel.StartGunCalibration(null);
-        Panel.StartGunCalibration(new InputDevirsClass { vendor = 1155, product = 22352 });
+        Panel.StartGunCalibration(new InputDeviceClass { vendor = 1155, product = 22352 });
         world.Frames(5);
         Assert.Equal(GunCalibration.State.normal, Panel.state);
         Assert.DoesNotContain("command", world.Output);
