@@ -19,7 +19,7 @@ public class KeeperInput : MonoBehaviour
         // Each reload key is created with the value 16.
         KeyState.keyStates1p_lightgunReload = new Key(16);
         KeyState.keyStates2p_lightgunReload = new Key(16);
-        KeyState.LightGunPulg = false;
+        KeyState.LightGunPlug = false;
     }//end Awake
 
     /// <summary>
@@ -312,7 +312,7 @@ public class KeeperInput : MonoBehaviour
             GetLightGun( JsonMapper.ToObject<InputDevice_JOYPAD>(inputDevice), plug);
             if (plug)
             {
-                KeyState.LightGunPulg = true;//通知ui刷新;
+                KeyState.LightGunPlug = true;//通知ui刷新;
             }
             return;//特殊的手柄设备 , 处理完毕
         }

@@ -28,7 +28,7 @@ public class KeyState
 
     public static bool isJoypadPlug = false;
 
-    public static bool LightGunPulg = false;
+    public static bool LightGunPlug = false;
 
     public static InputDeviceClass OnConsolingInputDevice;
 

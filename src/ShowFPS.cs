@@ -42,12 +42,12 @@ public class ShowFPS : MonoBehaviour
 
     void OnGUI()
     {
-        GUIStyle bb = new GUIStyle();
-        bb.normal.background = null;    //这是设置背景填充的  
+        GUIStyle style = new GUIStyle();
+        style.normal.background = null;    //这是设置背景填充的  
         // Color takes 0..1 components, so values above 1 are clamped and the result is white.
-        bb.normal.textColor = new Color(255, 255, 255);   //设置字体颜色的  
-        bb.fontSize = 32;       //当然，这是字体大小  
-        GUI.Label(new Rect(10, 130, 300, 300), "FPS: " + m_FPS, bb);//在指定位置显示FPS  
+        style.normal.textColor = new Color(255, 255, 255);   //设置字体颜色的  
+        style.fontSize = 32;       //当然，这是字体大小  
+        GUI.Label(new Rect(10, 130, 300, 300), "FPS: " + m_FPS, style);//在指定位置显示FPS  
 
     }
 }

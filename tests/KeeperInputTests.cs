@@ -136,12 +136,12 @@ public class KeeperInputTests
     public void LightgunJoinsOnlyTheLightgunList()
     {
         using Harness world = new Harness();
-        KeyState.LightGunPulg = false;
+        KeyState.LightGunPlug = false;
         KeeperInput.Action_OnHotPlugInputDevice(true, Device(1155, 22352));
         KeeperInput.Action_OnHotPlugInputDevice(true, Device(1155, 22352));
         Assert.Single(KeyState.InputDeviceList_Lightgun);
         Assert.Empty(KeyState.InputDeviceList_JOYPAD);
-        Assert.True(KeyState.LightGunPulg);
+        Assert.True(KeyState.LightGunPlug);
 
         KeeperInput.Action_OnHotPlugInputDevice(false, Device(1155, 22352));
         Assert.Empty(KeyState.InputDeviceList_Lightgun);
