@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-/// <summary>J8: the light gun calibration screen of the example's scene.</summary>
+/// <summary>The light gun calibration screen of the example's scene.</summary>
 public class GunCalibrationTests
 {
     private static readonly string Gun = Device(1155, 22352);

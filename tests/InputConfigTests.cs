@@ -4,7 +4,7 @@ using LitJson;
 using Xunit;
 using static InputConfig;
 
-/// <summary>J5-J7: keyboard profiles, joypad mappings and ranges in the config store.</summary>
+/// <summary>Keyboard profiles, joypad mappings and ranges in the config store.</summary>
 public class InputConfigTests
 {
     private static Class_KeyMap_KEYBOARD Entry(List<Class_KeyMap_KEYBOARD> keymap, int index)

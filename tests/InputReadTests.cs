@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4: the keyboard and mouse as light gun keys, through the example's scene.</summary>
+/// <summary>The keyboard and mouse as light gun keys, through the example's scene.</summary>
 public class InputReadTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using Xunit;
 using static Harness;
 
-/// <summary>J1-J3: the input service's callbacks.</summary>
+/// <summary>The input service's callbacks.</summary>
 public class KeeperInputTests
 {
     private const string Keyboard0 = "{\"index\":1,\"port\":0,\"name\":\"kb\",\"type\":\"KEYBOARD\",\"special\":\"\"}";

@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J9-J11: interface language, the FPS label and logging.</summary>
+/// <summary>Interface language, the FPS label and logging.</summary>
 public class LanguageAndToolsTests
 {
     [Fact]
