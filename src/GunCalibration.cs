@@ -123,7 +123,7 @@ public class GunCalibration : MonoBehaviour
             GunBG43.gameObject.SetActive(false);
             GunBG.gameObject.SetActive(true);
         }
-        goLoading.gameObject.SetActive(false);
+        goLoading.SetActive(false);
 
         txtCalibrationTips.gameObject.SetActive(false);
         txtCountdownTime.gameObject.SetActive(false);
@@ -314,7 +314,7 @@ public class GunCalibration : MonoBehaviour
             // while the device is still unsaved.
             ReadWriteConfig.CalibrateLightgun(vendor, product, 6); // 先保存
             txtCalibrationTips.text = strCrosshairSettingFinish;
-            goLoading.gameObject.SetActive(true);
+            goLoading.SetActive(true);
             yield return new WaitForEndOfFrame();
             yield return new WaitForSeconds(3f);  // 停顿了3秒
             Init();   // 把面板还原到正常状态

@@ -303,41 +303,38 @@ public class InputConfig {
     {
         if (!isKEYBOARD)
         {
-            foreach (InputConfig.InputConfig_JOYPAD_Extra InputConfig_JOYPAD_Extra in InputConfig.ALL_InputConfig_JOYPAD_Extra_list)
+            foreach (InputConfig_JOYPAD_Extra joypadConfig in ALL_InputConfig_JOYPAD_Extra_list)
             {
-                TorvovanLogger.Log(string.Format("配置文件名为{0},abs按键数量为{1},按键数量为{2}", InputConfig_JOYPAD_Extra.keymap_vendor_product, InputConfig_JOYPAD_Extra.absList.Count, InputConfig_JOYPAD_Extra.buttonsList.Count));
-                foreach (InputConfig.Class_KeyMap_JOYPAD_ABS tempClass in InputConfig_JOYPAD_Extra.absList)
+                TorvovanLogger.Log(string.Format("配置文件名为{0},abs按键数量为{1},按键数量为{2}", joypadConfig.keymap_vendor_product, joypadConfig.absList.Count, joypadConfig.buttonsList.Count));
+                foreach (Class_KeyMap_JOYPAD_ABS tempClass in joypadConfig.absList)
                 {
                     TorvovanLogger.Log(string.Format("key:{0},map:{1},state:{2},type:{3},index:{4}", tempClass.key, tempClass.map, tempClass.state, tempClass.type, tempClass.index));
                     
                 }
-                foreach (InputConfig.Class_KeyMap_JOYPAD_Button tempClass in InputConfig_JOYPAD_Extra.buttonsList)
+                foreach (Class_KeyMap_JOYPAD_Button tempClass in joypadConfig.buttonsList)
                 {
                     TorvovanLogger.Log(string.Format("key:{0},map:{1},type:{2},index:{3}", tempClass.key, tempClass.map, tempClass.type, tempClass.index));
                 }
                 JsonData jd = new JsonData();
-                jd[InputConfig_JOYPAD_Extra.keymap_vendor_product] = JsonMapper.ToObject(JsonMapper.ToJson(InputConfig_JOYPAD_Extra.absList));
-                jd[InputConfig_JOYPAD_Extra.keymap_vendor_product].Add(JsonMapper.ToObject(JsonMapper.ToJson(InputConfig_JOYPAD_Extra.buttonsList)));
+                jd[joypadConfig.keymap_vendor_product] = JsonMapper.ToObject(JsonMapper.ToJson(joypadConfig.absList));
+                jd[joypadConfig.keymap_vendor_product].Add(JsonMapper.ToObject(JsonMapper.ToJson(joypadConfig.buttonsList)));
                 string jdStr=JsonMapper.ToJson(jd);
                 TorvovanLogger.Log("--------------------------"+jdStr);
             }
         }
         else
         {
-            foreach (InputConfig.InputConfig_KEYBOARD InputConfig_KEYBOARD in InputConfig.ALL_InputConfig_KEYBOARD_list)
+            foreach (InputConfig_KEYBOARD keyboardConfig in ALL_InputConfig_KEYBOARD_list)
             {
-                TorvovanLogger.Log(string.Format("配置文件名为{0},配置名称为{1},配置详情为{2}", InputConfig_KEYBOARD.fileName, InputConfig_KEYBOARD.name, InputConfig_KEYBOARD.desc));
-                foreach (InputConfig.Class_KeyMap_KEYBOARD tempClass in InputConfig_KEYBOARD.keymap_0)
+                TorvovanLogger.Log(string.Format("配置文件名为{0},配置名称为{1},配置详情为{2}", keyboardConfig.fileName, keyboardConfig.name, keyboardConfig.desc));
+                foreach (Class_KeyMap_KEYBOARD tempClass in keyboardConfig.keymap_0)
                 {
                     TorvovanLogger.Log(string.Format("key:{0},map:{1}", tempClass.key, tempClass.map));
                 }
-                foreach (InputConfig.Class_KeyMap_KEYBOARD tempClass in InputConfig_KEYBOARD.keymap_1)
+                foreach (Class_KeyMap_KEYBOARD tempClass in keyboardConfig.keymap_1)
                 {
                     TorvovanLogger.Log(string.Format("key:{0},map:{1}", tempClass.key, tempClass.map));
                 }
-
-                JsonData jd = new JsonData();
-                
             }
         }
     }
@@ -428,8 +425,7 @@ public class InputConfig {
                     // key matches.
                     for (int j = 0; j < keymapList.Count; j++)
                     {
-                        int temp_key = keymapList[j].key;
-                        if (temp_key.Equals(new_KEYBOARD_KeyMap.key))
+                        if (keymapList[j].key.Equals(new_KEYBOARD_KeyMap.key))
                         {
                             keymapList[j].map = new_KEYBOARD_KeyMap.map;
                             string temp_keymapstr = JsonMapper.ToJson(keymapList);
@@ -546,7 +542,6 @@ public class InputConfig {
                 // sorts entries by type and state, so the order has no effect on loading.
                 JsonData temp_new_JsonData = new JsonData();
                 temp_new_JsonData.SetJsonType(JsonType.Array);
-                string temp_keymapstr = JsonMapper.ToJson(temp_new_JsonData);
                 for (int ik = 0; ik < old_KeymapList.absList.Count; ik++)
                 {
                     temp_new_JsonData.Add(JsonMapper.ToObject(JsonMapper.ToJson(old_KeymapList.absList[ik])));
@@ -563,7 +558,7 @@ public class InputConfig {
                     temp_new_JsonData.Add(JsonMapper.ToObject(JsonMapper.ToJson(old_KeymapList.axisList[ik])));
 
                 }
-                temp_keymapstr = JsonMapper.ToJson(temp_new_JsonData);
+                string temp_keymapstr = JsonMapper.ToJson(temp_new_JsonData);
                 temp_keymapstr = StringToJsonString(temp_keymapstr);
                 TorvovanLogger.Log(string.Format("temp_keymapstr:{0}", temp_keymapstr));
                 ReadWriteConfig.WriteConfig("INPUT_JOYPAD", "default", "", paramName, temp_keymapstr, saveNow);

@@ -10,7 +10,7 @@ public class InputRead : MonoBehaviour
     /// </summary>
     private void BuildNewKey(int index, int port) 
 	{
-        InputRead.INPUT_KEY inputKey = new InputRead.INPUT_KEY();                 //Builds an input key value into a string 
+        INPUT_KEY inputKey = new INPUT_KEY();                 //Builds an input key value into a string 
 		inputKey.key = keyValue[index];
 		inputKey.state = "PRESS";
 		inputKey.map = keyMap[index];
@@ -41,7 +41,7 @@ public class InputRead : MonoBehaviour
     /// </summary>
     private void BuildNewKeyRelease(int index, int port) 
 	{
-        InputRead.INPUT_KEY inputKey = new InputRead.INPUT_KEY();                 //Builds an input key release into a string
+        INPUT_KEY inputKey = new INPUT_KEY();                 //Builds an input key release into a string
 		inputKey.key = keyValue[index];
 		inputKey.state = "RELEASE";
 		inputKey.map = keyMap[index];

@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public Transform transform { get; } = new Transform();
 
-        public GameObject gameObject => this;
-
         public bool activeSelf { get; private set; } = true;
 
         /// <summary>
