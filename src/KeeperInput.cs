@@ -138,7 +138,7 @@ public class KeeperInput : MonoBehaviour
 
                         // A light gun whose product is 22353 and vendor is 1155 always drives the
                         // second player; every other light gun drives the first, whatever its
-                        // port. Map "I" goes to the reload key and map "A" to key slot 0.
+                        // port. Map "I" goes to the reload key and map "A" to key slot KeyBoard.JOY_B1.
                         if (inputDevice.product == 22353 && inputDevice.vendor == 1155)//大圣手枪
                         {
                             if (inputKey.map.Equals("I"))
@@ -147,7 +147,7 @@ public class KeeperInput : MonoBehaviour
                             }
                             else
                             {
-                                KeyState.keyStates2p[0].SetKeyState(true, inputDevice);
+                                KeyState.keyStates2p[KeyBoard.JOY_B1].SetKeyState(true, inputDevice);
                             }
                         }
                         else
@@ -158,7 +158,7 @@ public class KeeperInput : MonoBehaviour
                             }
                             else
                             {
-                                KeyState.keyStates1p[0].SetKeyState(true, inputDevice);
+                                KeyState.keyStates1p[KeyBoard.JOY_B1].SetKeyState(true, inputDevice);
                             }
 
                         }
@@ -173,7 +173,7 @@ public class KeeperInput : MonoBehaviour
                             }
                             else
                             {
-                                KeyState.keyStates2p[0].SetKeyState(false);
+                                KeyState.keyStates2p[KeyBoard.JOY_B1].SetKeyState(false);
                             }
                         }
                         else
@@ -184,7 +184,7 @@ public class KeeperInput : MonoBehaviour
                             }
                             else
                             {
-                                KeyState.keyStates1p[0].SetKeyState(false);
+                                KeyState.keyStates1p[KeyBoard.JOY_B1].SetKeyState(false);
                             }
                         }
                         KeyState.OnConsoling_KEYBOARD_Key = -1;
